@@ -329,7 +329,7 @@ namespace NPC_mod
                                     bfound = true;
                                     if (level1installed)
                                     {
-                                        if (!CHelpfunctions.FileCompare(tempLoc + sign + "level1.cre", lastFolderName + sign + "override" + sign + line))
+                                        if (!CHelpfunctions.FileCompare(tempLoc + sign + "Level1.cre", lastFolderName + sign + "override" + sign + line))
                                         {
                                             level1installed = false;
                                         }
