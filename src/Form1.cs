@@ -630,6 +630,7 @@ namespace NPC_mod
                 MessageBox.Show("No write access in override directory, please try to start the application with admin rights or try to install the mods manually");
                 return;
             }
+            catch (PlatformNotSupportedException) { }
             try
             {
                 Directory.GetAccessControl(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + sign + "Baldur's Gate - Enhanced Edition" + sign + "portraits");
@@ -638,6 +639,7 @@ namespace NPC_mod
             {
                 MessageBox.Show("No write access in portrait directory, please try to start the application with admin rights or try to install the portraits mods manually");
             }
+            catch (PlatformNotSupportedException) { }
 
             bool erfolgreich = true;
             // Each NPC is handled in its own try, so one failure is reported and the rest are
