@@ -92,7 +92,7 @@ namespace NPC_mod
                 currentNPCIndex = -1;
                 foreach (RadioButton tempRadioButton in itsModsRadioButtons)
                 {
-                    splitContainer_Description_others.Panel1.Controls.Remove(tempRadioButton);
+                    splitContainer_Mods_deleteMods.Panel2.Controls.Remove(tempRadioButton);
                 }
 
                 btPreviousPicture.Enabled = false;
