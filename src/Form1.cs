@@ -612,15 +612,16 @@ namespace NPC_mod
                 return;
             }
 
-            // The override folder may not exist on a fresh install. It is created before the
-            // access probe so the probe has a target.
-            if (!Directory.Exists(lastFolderName + sign + "override"))
-            {
-                Directory.CreateDirectory(lastFolderName + sign + "override");
-            }
-
             try
             {
+                // The override folder may not exist on a fresh install. It is created before the
+                // access probe so the probe has a target; failing to create it stops the install
+                // with the same message.
+                if (!Directory.Exists(lastFolderName + sign + "override"))
+                {
+                    Directory.CreateDirectory(lastFolderName + sign + "override");
+                }
+
                 // Reading the ACL is used as a probe. Failure stops the whole install, whereas a
                 // portrait-folder failure below only warns and continues.
                 Directory.GetAccessControl(lastFolderName + sign + "override");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -333,6 +334,19 @@ namespace NPC_mod.Tests
             Assert.Equal("M1", File.ReadAllText(Override("DYNAHEIR.cre")));
             Assert.False(File.Exists(Override("EDWIN.cre")));
             Assert.True(File.Exists(Path.Combine(game, "chitin.key")));
+
+            // A game folder that can't be written, with no override folder yet.
+            Directory.Delete(Path.Combine(game, "override"), true);
+            Process.Start("chattr", "+i \"" + game + "\"").WaitForExit();
+            try
+            {
+                Answer(() => Click("bt_installMOD"));
+            }
+            finally
+            {
+                Process.Start("chattr", "-i \"" + game + "\"").WaitForExit();
+            }
+            Assert.Equal("No write access in override directory, please try to start the application with admin rights or try to install the mods manually", messages.Last());
         }
 
         [Fact]
