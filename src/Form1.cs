@@ -102,6 +102,7 @@ namespace NPC_mod
                 btLoadExternalPortrait.Enabled = false;
                 cB_clearCustomPortrait.Enabled = false;
                 cB_MeetNPCAtLowestLevel.Enabled = false;
+                cB_deleteMOD.Enabled = false;
                 gBNPC.Text = "";
                 tBDescription.Text = "";
                 return;

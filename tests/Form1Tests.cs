@@ -236,6 +236,8 @@ namespace NPC_mod.Tests
             Assert.True(Get<CheckBox>("cB_deleteMOD").Enabled);
             Check("cB_MeetNPCAtLowestLevel");
             Assert.Equal("", Get<TextBox>("tBDescription").Text);
+            Get<DataGridView>("dGV_NPCs").ClearSelection();
+            Assert.False(Get<CheckBox>("cB_deleteMOD").Enabled);
             Select("Branwen");
             Assert.True(Get<CheckBox>("cB_MeetNPCAtLowestLevel").Checked);
             Assert.Equal(0, Npc("Branwen").selectedMod);
