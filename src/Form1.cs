@@ -79,6 +79,8 @@ namespace NPC_mod
                 }
 
                 lastFolderName = folderBrowserDialog1.SelectedPath;
+                // Each folder choice rescans, so the installed-mod status matches this folder.
+                itsNPCs = null;
                 readMods();
                 initDataGriedView();
                 bt_installMOD.Enabled = true;
@@ -241,8 +243,7 @@ namespace NPC_mod
             }
 
 
-            // NPCs are scanned only on the first successful call. Picking another game folder
-            // later keeps the installed-mod status computed against the first folder.
+            // The folder picker clears the list before each call, so every folder choice rescans.
             if (itsNPCs != null)
             {
                 return;
@@ -273,8 +274,7 @@ namespace NPC_mod
 
             string[] li_imageExtensions = imageExtensions2.Split(';');
 
-            // Without a "NPC MODs" folder the list stays empty but non-null, so no later call
-            // rescans.
+            // Without a "NPC MODs" folder the list stays empty but non-null.
             if (!Directory.Exists(System.Environment.CurrentDirectory + sign + "MODs" + sign + "NPC MODs"))
             {
                 return;
