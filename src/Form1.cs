@@ -293,8 +293,12 @@ namespace NPC_mod
                     if (li_Tempfiles.Count > 0)
                     {
                         // Only the first image found in the NPC folder is used as its default
-                        // portrait. Load errors leave it null.
-                        image = new Bitmap(li_Tempfiles[0]);
+                        // portrait. Load errors leave it null. A copy is kept, so the file is not
+                        // held open.
+                        using (Image tempImage = Image.FromFile(li_Tempfiles[0]))
+                        {
+                            image = new Bitmap(tempImage);
+                        }
                     }
                 }
                 catch (SystemException) { }
@@ -881,8 +885,11 @@ namespace NPC_mod
                     NPC tempNPC = itsNPCs[currentNPCIndex];
 
                     // External images are stretched to 210x330, the large portrait size,
-                    // regardless of their aspect ratio.
-                    tempNPC.portrait.currentBitmap = new Bitmap(Image.FromFile(oFD_LoadExternalImage.FileName), new Size(210, 330));
+                    // regardless of their aspect ratio. The loaded file is released.
+                    using (Image tempImage = Image.FromFile(oFD_LoadExternalImage.FileName))
+                    {
+                        tempNPC.portrait.currentBitmap = new Bitmap(tempImage, new Size(210, 330));
+                    }
                     pBCurrentPortrait.Image = new Bitmap(tempNPC.portrait.currentBitmap);
 
                     if (currentDGVIndex >= 0)
