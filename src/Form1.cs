@@ -116,13 +116,12 @@ namespace NPC_mod
 
             // The NPC is found through the index stored in the first cell, not through the row
             // position, so the lookup stays correct if the grid is re-sorted.
-            int tempIndex = Convert.ToInt32(dGV_NPCs.SelectedRows[0].Cells[0].Value);
-            currentNPCIndex = tempIndex;
+            currentNPCIndex = Convert.ToInt32(dGV_NPCs.SelectedRows[0].Cells[0].Value);
             // The row position is kept separately because handlers write back into this row's
             // cells by position.
             currentDGVIndex = dGV_NPCs.SelectedRows[0].Index;
 
-            NPC tempNPC = itsNPCs[tempIndex];
+            NPC tempNPC = itsNPCs[currentNPCIndex];
 
             gBNPC.Text = tempNPC.name;
             pBCurrentPortrait.Image = tempNPC.portrait.currentBitmap;
@@ -267,12 +266,11 @@ namespace NPC_mod
             // The trailing ';' is dropped so the split does not yield an empty pattern. Each
             // encoder's FilenameExtension can itself hold several ';'-separated patterns, so the
             // split produces one pattern per extension.
-            string imageExtensions2 = imageExtensions.Substring(0, imageExtensions.Length - 1);
+            string[] li_imageExtensions = imageExtensions.Substring(0, imageExtensions.Length - 1).Split(';');
 
 
 
 
-            string[] li_imageExtensions = imageExtensions2.Split(';');
 
             // Without a "NPC MODs" folder the list stays empty but non-null.
             if (!Directory.Exists(System.Environment.CurrentDirectory + sign + "MODs" + sign + "NPC MODs"))
@@ -551,18 +549,17 @@ namespace NPC_mod
             {
                 return;
             }
-            int dGVIndex = currentDGVIndex;
             NPC tempNPC = itsNPCs[currentNPCIndex];
 
             // Column 5 is "MODs to install" and column 1 is the MOD checkbox. Both mirror the
             // radio choice.
-            dGV_NPCs.Rows[dGVIndex].Cells[5].Value = "";
+            dGV_NPCs.Rows[currentDGVIndex].Cells[5].Value = "";
 
             if (itsModsRadioButtons[0].Checked)
             {
                 tempNPC.selectedMod = 0;
-                dGV_NPCs.Rows[dGVIndex].Cells[1].Value = false;
-                dGV_NPCs.Rows[dGVIndex].Cells[5].Value = "";
+                dGV_NPCs.Rows[currentDGVIndex].Cells[1].Value = false;
+                dGV_NPCs.Rows[currentDGVIndex].Cells[5].Value = "";
             }
             else
             {
@@ -574,8 +571,8 @@ namespace NPC_mod
                     if (itsModsRadioButtons[i].Checked)
                     {
                         tempNPC.selectedMod = i;
-                        dGV_NPCs.Rows[dGVIndex].Cells[1].Value = true;
-                        dGV_NPCs.Rows[dGVIndex].Cells[5].Value = tempNPC.mods[i - 1].ModName;
+                        dGV_NPCs.Rows[currentDGVIndex].Cells[1].Value = true;
+                        dGV_NPCs.Rows[currentDGVIndex].Cells[5].Value = tempNPC.mods[i - 1].ModName;
                         break;
                     }
                 }
@@ -707,7 +704,7 @@ namespace NPC_mod
                             while ((line = sr.ReadLine()) != null)
                             {
 
-                                if (IsInsideFolder(lastFolderName + sign + "override", lastFolderName + sign + "override" + sign + line) && File.Exists("" + lastFolderName + sign + "override" + sign + line))
+                                if (IsInsideFolder(lastFolderName + sign + "override", lastFolderName + sign + "override" + sign + line) && File.Exists(lastFolderName + sign + "override" + sign + line))
                                 {
                                     File.Delete(lastFolderName + sign + "override" + sign + line);
                                 }
