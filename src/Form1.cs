@@ -372,7 +372,7 @@ namespace NPC_mod
                                 itsNPCs[itsNPCsIndex].portrait.changeDefaultImage(Image.FromFile(portraitFolder + sign + temp + "L.bmp"));
                                 itsNPCs[itsNPCsIndex].installedMods += "Portrait MOD" + Environment.NewLine;
                             }
-                            catch (SystemException) { };
+                            catch (SystemException) { }
                         }
                     }
 
@@ -408,8 +408,8 @@ namespace NPC_mod
                          * a Moddescription and the mod property in the .tph is not overwritten**/
                         String[] creFileNames = Directory.GetFiles(subDir, "*.cre");
                         // A mod counts as installed only if all of its .cre files exist in
-                        // override and match. With no .cre files the flag stays true, so line 381
-                        // also requires a non-empty list.
+                        // override and match. With no .cre files the flag stays true, so the check
+                        // below also requires a non-empty list.
                         bool fileFound = true;
                         foreach (String tempCREName in creFileNames)
                         {
